@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Container for the persisted player fields: five per-level floats in _iUser.
+/// Container for the persisted player fields: five per-level floats and the chosen size in _iUser.
 /// </summary>
 public class UserData
 {
@@ -13,6 +13,7 @@ public class UserData
         public float Nivel3;
         public float Nivel4;
         public float Nivel5;
+        public float TamanoEscogido;
     };
 	
     public DemoData _iUser;
