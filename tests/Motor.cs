@@ -58,12 +58,13 @@ public abstract class Prueba
 	/// <summary>Un clic sobre lo último que se dibujó con ese texto o esa textura.</summary>
 	protected static void Pulsar(string texto)
 	{
+		Input.mouseButtons[0] = false;
+		Fotogramas(1);
 		var r = PlayerLoop.Drawn.Last(d => d.text == texto).rect;
 		Input.mousePosition = new Vector3(r.x + r.width / 2f, Screen.height - r.y - r.height / 2f, 0f);
 		Input.mouseButtons[0] = true;
 		Fotogramas(1);
 		Input.mouseButtons[0] = false;
-		Fotogramas(1);
 	}
 
 	protected static GameObject Camara()
