@@ -60,10 +60,16 @@ public abstract class Prueba
 	{
 		Input.mouseButtons[0] = false;
 		Fotogramas(1);
+		Sostener(texto, 1);
+	}
+
+	/// <summary>El botón 0 del ratón, pulsado esos fotogramas sobre lo que se dibujó con ese texto.</summary>
+	protected static void Sostener(string texto, int fotogramas)
+	{
 		var r = PlayerLoop.Drawn.Last(d => d.text == texto).rect;
 		Input.mousePosition = new Vector3(r.x + r.width / 2f, Screen.height - r.y - r.height / 2f, 0f);
 		Input.mouseButtons[0] = true;
-		Fotogramas(1);
+		Fotogramas(fotogramas);
 		Input.mouseButtons[0] = false;
 	}
 
