@@ -25,6 +25,7 @@ public abstract class Prueba
 		if (Directory.Exists(Application.persistentDataPath)) Directory.Delete(Application.persistentDataPath, true);
 		for (int i = 0; i < 6; i++) PlayerLoop.RegisterScene(i, () => { });
 		Time.timeScale = 1f;
+		Screen.SetResolution(800, 480, false);
 		Input.touches = new Touch[0];
 		Input.mouseButtons[0] = false;
 		Input.keys.Clear();

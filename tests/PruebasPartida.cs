@@ -74,15 +74,15 @@ public class PruebasPartida : Prueba
 	[Fact]
 	public void TomarTodasLasGemasGanaLaFaseYGuardaElProgreso()
 	{
-		Fase(3);
+		Fase(4);
 		Jugar();
 		Caja("Joyas", 0f);
 		Tomar("Diamante");
-		Assert.True(Dibujado("2/3"));
+		Assert.True(Dibujado("2/4"));
 		Assert.False(Dibujado("Continuar"));
 		Tomar("DiamanteEsp");
 		Fotogramas(1);
-		Assert.True(Dibujado("3/3"));
+		Assert.True(Dibujado("4/4"));
 		Pulsar("Continuar");
 		Assert.Equal(2, Application.loadedLevel);
 		Escena(() => datos = Arbitro());
@@ -189,5 +189,21 @@ public class PruebasPartida : Prueba
 		datos.TamanoEscogido = 1f;
 		Fotogramas(3);
 		Assert.Equal(Screen.height / 11.8f + 50f, PlayerLoop.Drawn.Find(d => d.text == "0/2").rect.height, 3);
+	}
+
+	[Fact]
+	public void LasFuentesSiguenLaPantallaSalvoElTamanoPequeno()
+	{
+		Fase();
+		(control.FuentePantallaPequena, control.FuentePantallaMediana, control.FuentePantallaGigante) = (new Font(), new Font(), new Font());
+		Fotogramas(1);
+		Assert.Same(control.FuentePantallaGigante, control.EstiloBotones.font);
+		Screen.SetResolution(300, 200, false);
+		Fotogramas(1);
+		Assert.Same(control.FuentePantallaPequena, control.EstiloBotones.font);
+		datos.TamanoEscogido = 2f;
+		Screen.SetResolution(800, 480, false);
+		Fotogramas(1);
+		Assert.Same(control.FuentePantallaMediana, control.EstiloBotones.font);
 	}
 }
