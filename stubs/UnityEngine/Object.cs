@@ -68,7 +68,6 @@ namespace UnityEngine
 		public Camera camera => GetComponent<Camera>();
 		public AudioSource audio => GetComponent<AudioSource>();
 		public ParticleEmitter particleEmitter => GetComponent<ParticleEmitter>();
-		public Light light => GetComponent<Light>();
 
 		public T GetComponent<T>() => gameObject.GetComponent<T>();
 
