@@ -852,7 +852,10 @@ public class ControlPersonaje : MonoBehaviour
 						transform.rotation);
 				ControladoGanar ++;
 			}
-			ControlGanar += 1f * Time.deltaTime;
+			if(Event.current.type == EventType.Repaint)
+			{
+				ControlGanar += 1f * Time.deltaTime;
+			}
 			
 			GUI.EndGroup ();
 		}
@@ -889,8 +892,12 @@ public class ControlPersonaje : MonoBehaviour
 		if(EstadoDelJuego == EmpezandoPartida)
 		{
 			// Countdown timing: "Preparados" shows up to 3, "Listos" from 3.01 to 6, and "Ya" from
-			// 6.01. At 7.01 play starts (state 0) and the timer resets for the next time.
-			TiempoRealInicio += 1f * Time.deltaTime;
+			// 6.01. At 7.01 play starts (state 0) and the timer resets for the next time. OnGUI runs
+			// for several events a frame; the timer counts in the repaint alone.
+			if(Event.current.type == EventType.Repaint)
+			{
+				TiempoRealInicio += 1f * Time.deltaTime;
+			}
 			GUI.BeginGroup(new Rect (Screen.width/2 - GUIAncho19_1,Screen.height/2 - GUIAlto19_1,GUIAncho19_2,GUIAlto19_2));
 			
 			if(TiempoRealInicio <= 3f)
@@ -999,9 +1006,9 @@ public class ControlPersonaje : MonoBehaviour
 				DuracionEfectoObjeto = 5f;
 			}
 		}
-		// The timer counts down here. When it reaches zero, the effect and message are cleared,
-		// and the flag for Update restores the speed.
-		if(DuracionEfectoObjeto > 0f)
+		// The timer counts down here, in the repaint alone. When it reaches zero, the effect and
+		// message are cleared, and the flag for Update restores the speed.
+		if(DuracionEfectoObjeto > 0f && Event.current.type == EventType.Repaint)
 		{
 			DuracionEfectoObjeto -= 1f * Time.deltaTime;
 		}

@@ -24,6 +24,7 @@ public class PruebasPartida : Prueba
 		control.FaseSiguiente = 3f;
 		control.NivelFinal = nivelFinal;
 		control.EfectoGanar = PlayerLoop.Prefab("EfectoGanar");
+		control.EfectoGanar.AddComponent<Sonda>();
 		control.Arbitro = datos.gameObject;
 		control.CamaraPrincipal = camara;
 		control.CamaraAnimacion = new GameObject("CamaraAnimacion");
@@ -83,6 +84,9 @@ public class PruebasPartida : Prueba
 		Tomar("DiamanteEsp");
 		Fotogramas(1);
 		Assert.True(Dibujado("4/4"));
+		// El primer efecto y uno más por segundo empezado: 2,5 s después, cuatro.
+		Fotogramas(25, 0.1f);
+		Assert.Equal(4, Sonda.Clones.Count);
 		Pulsar("Continuar");
 		Assert.Equal(2, Application.loadedLevel);
 		Escena(() => datos = Arbitro());

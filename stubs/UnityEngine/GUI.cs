@@ -1,5 +1,5 @@
-// Stand-in for the Unity engine: immediate-mode GUI. Nothing is rendered; each control keeps its text
-// or texture name, and its place on the screen, in PlayerLoop.Drawn for the host to read.
+// Stand-in for the Unity engine: immediate-mode GUI. Nothing is rendered; each control that the repaint
+// draws keeps its text or texture name, and its place on the screen, in PlayerLoop.Drawn for the host.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -15,6 +15,16 @@ namespace UnityEngine
 		public GUIStyle box = new GUIStyle();
 		public GUIStyle label = new GUIStyle();
 		public GUIStyle button = new GUIStyle();
+	}
+
+	public enum EventType { MouseDown, Repaint, Layout }
+
+	/// <summary>The event that the running OnGUI call handles; null outside OnGUI.</summary>
+	public sealed class Event
+	{
+		public EventType type;
+
+		public static Event current { get; internal set; }
 	}
 
 	/// <summary>Rects count y down from the top of the screen.</summary>
@@ -47,8 +57,8 @@ namespace UnityEngine
 
 		public static void EndGroup() => offset = groups.Pop();
 
-		/// <summary>True on the frame mouse button 0 goes down inside the rect.</summary>
-		public static bool Button(Rect position, string text, GUIStyle style = null) => Under(Draw(position, text)) && PlayerLoop.mouseWentDown;
+		/// <summary>True in the mouse-down event of a click inside the rect.</summary>
+		public static bool Button(Rect position, string text, GUIStyle style = null) => Under(Draw(position, text)) && Event.current.type == EventType.MouseDown;
 
 		public static bool Button(Rect position, Texture2D image) => Button(position, Name(image));
 
@@ -70,7 +80,7 @@ namespace UnityEngine
 		static Rect Draw(Rect position, string text)
 		{
 			var onScreen = new Rect(position.x + offset.x, position.y + offset.y, position.width, position.height);
-			PlayerLoop.Drawn.Add((text, onScreen));
+			if (Event.current.type == EventType.Repaint) PlayerLoop.Drawn.Add((text, onScreen));
 			return onScreen;
 		}
 

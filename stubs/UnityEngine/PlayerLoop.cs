@@ -21,7 +21,7 @@ namespace UnityEngine
 		internal static int pendingLevel = -1;
 		internal static bool mouseWentDown;
 
-		/// <summary>What the last frame's OnGUI drew: text or texture name, and its rect on the screen.</summary>
+		/// <summary>What the last frame's repaint drew: text or texture name, and its rect on the screen.</summary>
 		public static readonly List<(string text, Rect rect)> Drawn = new List<(string, Rect)>();
 
 		public static void RegisterScene(int buildIndex, Action build) => scenes[buildIndex] = build;
@@ -60,12 +60,22 @@ namespace UnityEngine
 			mouseWasDown = Input.GetMouseButton(0);
 			if (mouseWentDown && Camera.main && Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out var hit))
 				hit.transform.SendMessage("OnMouseDown");
+			// As Unity does, OnGUI runs once for each event: a layout before each other event, a
+			// mouse-down on the frame of a click, and the repaint that Drawn keeps.
 			Drawn.Clear();
-			foreach (var b in Behaviours())
+			var events = mouseWentDown
+				? new[] { EventType.Layout, EventType.MouseDown, EventType.Layout, EventType.Repaint }
+				: new[] { EventType.Layout, EventType.Repaint };
+			foreach (var type in events)
 			{
-				GUI.Reset();
-				Send(b, "OnGUI");
+				Event.current = new Event { type = type };
+				foreach (var b in Behaviours())
+				{
+					GUI.Reset();
+					Send(b, "OnGUI");
+				}
 			}
+			Event.current = null;
 			foreach (var d in doomed.Where(d => d.due <= clock).ToList())
 			{
 				doomed.Remove(d);
