@@ -13,9 +13,8 @@ public class BotonesExagono : MonoBehaviour {
   				   if (touch.phase == TouchPhase.Began) {
                    var ray = Camera.main.ScreenPointToRay (touch.position);
                    var hit = new RaycastHit();
-                   if (Physics.Raycast (ray, out hit)) {
-                      // Each instance raycasts on its own, so the hit object gets Selected once
-                      // per instance for each touch.
+                   if (Physics.Raycast (ray, out hit) && hit.transform == transform) {
+                      // Each instance raycasts on its own and answers only touches on itself.
                       hit.transform.SendMessage ("Selected");
                }
           }

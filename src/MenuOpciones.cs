@@ -12,7 +12,7 @@ public class MenuOpciones : MonoBehaviour {
   				   if (touch.phase == TouchPhase.Began) {
                    var ray = Camera.main.ScreenPointToRay (touch.position);
                    var hit = new RaycastHit();
-                   if (Physics.Raycast (ray, out hit)) {
+                   if (Physics.Raycast (ray, out hit) && hit.transform == transform) {
                       hit.transform.SendMessage ("Selected");
                }
           }

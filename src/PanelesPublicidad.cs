@@ -13,10 +13,10 @@ public class PanelesPublicidad : MonoBehaviour {
 			Ray miRayo = Camera.main.ScreenPointToRay(toque.position);
 			RaycastHit impacto;
 
-				if(Physics.Raycast(miRayo, out impacto)){
+				if(Physics.Raycast(miRayo, out impacto) && impacto.transform == transform){
 
-					// The message goes to whatever the ray hits, so the touched panel's own
-					// Selected opens its own Direccion.
+					// Only the touched panel answers, so its own Selected opens its own Direccion
+					// once.
 					impacto.transform.SendMessage("Selected");
 					
 									

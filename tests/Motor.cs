@@ -30,6 +30,7 @@ public abstract class Prueba
 		Input.mouseButtons[0] = false;
 		Input.keys.Clear();
 		Application.quitRequested = false;
+		Application.openedURLs.Clear();
 		Sonda.Clones.Clear();
 		PlayerLoop.Load(0);
 		PlayerLoop.Frame(0f);

@@ -161,11 +161,11 @@ public class PruebasMenus : Prueba
 			Caja("PanelB", 300f, 100f, 50f).AddComponent<PanelesPublicidad>().Direccion = "https://example.org/b";
 		});
 		Tocar(300f, 100f);
-		Assert.Equal("https://example.org/b", Application.openedURL);
+		Assert.Equal(new[] { "https://example.org/b" }, Application.openedURLs);
 		Input.mousePosition = new Vector3(100f, 100f, 0f);
 		Input.mouseButtons[0] = true;
 		Fotogramas(1);
-		Assert.Equal("https://example.org/a", Application.openedURL);
+		Assert.Equal(new[] { "https://example.org/b", "https://example.org/a" }, Application.openedURLs);
 	}
 
 	[Fact]

@@ -53,7 +53,8 @@ namespace UnityEngine
 		public static int loadedLevel { get; internal set; }
 		public static string persistentDataPath = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "partidas");
 		public static bool quitRequested;
-		public static string openedURL;
+		/// <summary>Each address opened, in order.</summary>
+		public static readonly List<string> openedURLs = new List<string>();
 
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void LoadLevel(int index) => PlayerLoop.pendingLevel = index;
@@ -63,7 +64,7 @@ namespace UnityEngine
 		public static void OpenURL(string url)
 		{
 			Console.WriteLine("OpenURL: " + url);
-			openedURL = url;
+			openedURLs.Add(url);
 		}
 	}
 }
