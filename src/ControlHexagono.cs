@@ -23,14 +23,14 @@ public class ControlHexagono : MonoBehaviour {
 		
 		 	Vector3 MoverObjeto = transform.position;
 	
-	// Moves one unit per frame, so speed depends on frame rate and x stays within a unit of the
+	// Moves one unit per frame, so speed depends on frame rate; the last step stops on the
 	// target.
 	if (MoverObjeto.x < PosicionSeleccionada) {
-			MoverObjeto.x = MoverObjeto.x + 1.0f; 
+			MoverObjeto.x = Mathf.Min(MoverObjeto.x + 1.0f, PosicionSeleccionada); 
 	}
 	
 	if (MoverObjeto.x > PosicionSeleccionada) {
-			MoverObjeto.x = MoverObjeto.x - 1.0f;   
+			MoverObjeto.x = Mathf.Max(MoverObjeto.x - 1.0f, PosicionSeleccionada);   
 	}
 		
 	gameObject.transform.position = MoverObjeto;

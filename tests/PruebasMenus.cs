@@ -85,7 +85,10 @@ public class PruebasMenus : Prueba
 		Tocar(100f, 100f);
 		Assert.Equal(100f, selector.transform.position.x);
 		Fotogramas(60);
-		Assert.InRange(hexagono.transform.position.x, 45.9953f - 1f, 45.9953f + 1f);
+		Assert.Equal(45.9953f, hexagono.transform.position.x);
+		hexagono.GetComponent<ControlHexagono>().nivel1(6);
+		Fotogramas(60);
+		Assert.Equal(7.8999f, hexagono.transform.position.x);
 	}
 
 	[Fact]

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: vectors, rotations, rectangles and random numbers.
+// Stand-in for the Unity engine: vectors, rotations, rectangles, Mathf and random numbers.
 using System;
 
 namespace UnityEngine
@@ -65,6 +65,13 @@ namespace UnityEngine
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 
 		public bool Contains(Vector2 p) => p.x >= x && p.x < x + width && p.y >= y && p.y < y + height;
+	}
+
+	public static class Mathf
+	{
+		public static float Min(float a, float b) => Math.Min(a, b);
+
+		public static float Max(float a, float b) => Math.Max(a, b);
 	}
 
 	public static class Random
