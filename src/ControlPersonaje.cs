@@ -373,7 +373,7 @@ public class ControlPersonaje : MonoBehaviour
 		}
 		
 		// Condicional de muerte del personaje
-		if(TotalVidas == 0)
+		if(TotalVidas <= 0)
 		{
 			// SetGameOver acts only in state 0, so running out of lives during the countdown or a
 			// pause has no effect until play resumes.

@@ -133,6 +133,19 @@ public class PruebasPartida : Prueba
 	}
 
 	[Fact]
+	public void LasVidasPerdidasAntesDeJugarAcabanLaPartidaAlEmpezar()
+	{
+		Fase();
+		Tomar("TrampaBear");
+		Tomar("Flame", true);
+		Tomar("EspadaEncantada", true);
+		Tomar("Flame", true);
+		Assert.Equal(-1, control.TotalVidas);
+		Jugar();
+		Assert.True(Dibujado("Reintentar"));
+	}
+
+	[Fact]
 	public void LaPausaParaElTiempoYElBotonDeSonidoEnciendeYApagaLaMusica()
 	{
 		Fase();
