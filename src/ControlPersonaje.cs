@@ -837,6 +837,10 @@ public class ControlPersonaje : MonoBehaviour
 				{
 					ScriptGuardado.DatosNivel4 = FaseSiguiente;
 				}
+				if(ScriptGuardado.DatosNivel5 < FaseSiguiente && NivelActual == 5)
+				{
+					ScriptGuardado.DatosNivel5 = FaseSiguiente;
+				}
 				ScriptGuardado.GuardarPartida();
 			}
 			

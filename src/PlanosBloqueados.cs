@@ -41,8 +41,8 @@ public class PlanosBloqueados : MonoBehaviour {
 		}
 		}
 		
-		// For levels 1–4 and phases 2–6 every rule below amounts to VariableControl >= NumeroFase;
-		// level 5 and phase 1 have no rule, so their planes never move.
+		// For levels 1–5 and phases 2–6 every rule below amounts to VariableControl >= NumeroFase;
+		// phase 1 has no rule, so its planes never move.
 		if (NumeroNivel == 1.0f && NumeroFase == 2.0f && VariableControl >= 2.0f) {
 			Desbloqueado = 1;			
 		}
@@ -120,6 +120,10 @@ public class PlanosBloqueados : MonoBehaviour {
 		}
 		
 		if (NumeroNivel == 4.0f && NumeroFase == 6.0f && VariableControl >= 6.0f) {
+			Desbloqueado = 1;			
+		}
+		
+		if (NumeroNivel == 5.0f && NumeroFase >= 2.0f && NumeroFase <= 6.0f && VariableControl >= NumeroFase) {
 			Desbloqueado = 1;			
 		}
 		

@@ -95,7 +95,7 @@ public class PruebasMenus : Prueba
 	public void LosBloqueosSeApartanConElProgresoGuardado()
 	{
 		_GameSaveLoad datos = null;
-		GameObject plano = null, boton = null;
+		GameObject plano = null, plano5 = null, boton = null;
 		Escena(() =>
 		{
 			datos = Arbitro();
@@ -104,6 +104,11 @@ public class PruebasMenus : Prueba
 			bloqueo.Arbitro = datos.gameObject;
 			bloqueo.NumeroNivel = 3f;
 			bloqueo.NumeroFase = 4f;
+			plano5 = new GameObject("Plano5");
+			bloqueo = plano5.AddComponent<PlanosBloqueados>();
+			bloqueo.Arbitro = datos.gameObject;
+			bloqueo.NumeroNivel = 5f;
+			bloqueo.NumeroFase = 3f;
 			boton = new GameObject("Boton");
 			var guardado = boton.AddComponent<BotonesPrincGuardados>();
 			guardado.Arbitro = datos.gameObject;
@@ -114,8 +119,13 @@ public class PruebasMenus : Prueba
 		Assert.Equal(0f, plano.transform.position.x);
 		Assert.Equal(-10000f, boton.transform.position.x);
 		datos.DatosNivel3 = 4f;
+		datos.DatosNivel5 = 2f;
 		Fotogramas(1);
 		Assert.Equal(-10000f, plano.transform.position.x);
+		Assert.Equal(0f, plano5.transform.position.x);
+		datos.DatosNivel5 = 3f;
+		Fotogramas(1);
+		Assert.Equal(-10000f, plano5.transform.position.x);
 	}
 
 	[Fact]

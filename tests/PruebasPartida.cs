@@ -107,6 +107,9 @@ public class PruebasPartida : Prueba
 		datos.DatosNivel3 = 4f;
 		Jugar();
 		Assert.Equal(4f, datos.DatosNivel3);
+		Fase(0, 5);
+		Jugar();
+		Assert.Equal(3f, datos.DatosNivel5);
 	}
 
 	[Fact]
