@@ -464,8 +464,8 @@ public class ControlPersonaje : MonoBehaviour
 			EstiloBotones2.font = FuentePantallaGrande;
 		}
 		
-		if(((Screen.height + Screen.width) > 520 && (Screen.height + Screen.width) < 700)
-			|| Partida.TamanoEscogido == 2f)
+		if(((Screen.height + Screen.width) > 520 && (Screen.height + Screen.width) < 700
+			&& Partida.TamanoEscogido == 0f) || Partida.TamanoEscogido == 2f)
 		{
 			EstiloExplicaciones.font = FuenteAyudaMediana;
 			EstiloPropio1.font = FuentePantallaMediana;
