@@ -17,9 +17,8 @@ namespace UnityEngine
 		// While a scene's builder runs: the components that wake once it has set their fields.
 		static List<Component> waking;
 		static float clock;
-		static bool mouseWasDown;
+		static bool mouseWasDown, mouseWentDown;
 		internal static int pendingLevel = -1;
-		internal static bool mouseWentDown;
 
 		/// <summary>What the last frame's repaint drew: text or texture name, and its rect on the screen.</summary>
 		public static readonly List<(string text, Rect rect)> Drawn = new List<(string, Rect)>();
