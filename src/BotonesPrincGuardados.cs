@@ -9,24 +9,24 @@ public class BotonesPrincGuardados : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		_GameSaveLoad DatosNios = Arbitro.GetComponent <_GameSaveLoad>();
+		_GameSaveLoad DatosGuardados = Arbitro.GetComponent <_GameSaveLoad>();
 		
-		if (DatosNios) {
+		if (DatosGuardados) {
 			
 		if (NumeroNivel == 2.0f) {
-		VariableControl = DatosNios.DatosNivel2;
+		VariableControl = DatosGuardados.DatosNivel2;
 		}
 		
 		if (NumeroNivel == 3.0f) {
-		VariableControl = DatosNios.DatosNivel3;
+		VariableControl = DatosGuardados.DatosNivel3;
 		}
 		
 		if (NumeroNivel == 4.0f) {
-		VariableControl = DatosNios.DatosNivel4;
+		VariableControl = DatosGuardados.DatosNivel4;
 		}
 		
 		if (NumeroNivel == 5.0f) {
-		VariableControl = DatosNios.DatosNivel5;
+		VariableControl = DatosGuardados.DatosNivel5;
 		}
 		}
 		

@@ -14,30 +14,30 @@ public class PlanosBloqueados : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 			
-		_GameSaveLoad DatosNios2 = Arbitro.GetComponent <_GameSaveLoad>();
+		_GameSaveLoad DatosGuardados = Arbitro.GetComponent <_GameSaveLoad>();
 		
 		// Without _GameSaveLoad on Arbitro the last value read is kept; a NumeroNivel outside 1–5
 		// leaves it at 0.
-		if (DatosNios2) {
+		if (DatosGuardados) {
 			
 		if (NumeroNivel == 1.0f) {
-		VariableControl = DatosNios2.DatosNivel1;
+		VariableControl = DatosGuardados.DatosNivel1;
 		}
 		
 		if (NumeroNivel == 2.0f) {
-		VariableControl = DatosNios2.DatosNivel2;
+		VariableControl = DatosGuardados.DatosNivel2;
 		}
 		
 		if (NumeroNivel == 3.0f) {
-		VariableControl = DatosNios2.DatosNivel3;
+		VariableControl = DatosGuardados.DatosNivel3;
 		}
 		
 		if (NumeroNivel == 4.0f) {
-		VariableControl = DatosNios2.DatosNivel4;
+		VariableControl = DatosGuardados.DatosNivel4;
 		}
 		
 		if (NumeroNivel == 5.0f) {
-		VariableControl = DatosNios2.DatosNivel5;
+		VariableControl = DatosGuardados.DatosNivel5;
 		}
 		}
 		
