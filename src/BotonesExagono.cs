@@ -28,7 +28,7 @@ public void Selected() {
 	ControlHexagono HexaControl = Hexagono.GetComponent <ControlHexagono>();
 	
 	if (HexaControl) {
-			HexaControl.nivel1(NumeroBoton);
+			HexaControl.SeleccionarPosicion(NumeroBoton);
 	}
 	
 	// The selector moves to this button's x only while mouse button 0 reads as held.

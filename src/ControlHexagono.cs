@@ -40,7 +40,7 @@ public class ControlHexagono : MonoBehaviour {
 	/// <summary>
 	/// Buttons 1–6 map to Posicion1–6; any other value keeps the current target.
 	/// </summary>
-	public void nivel1 (int BotonPresionado) {
+	public void SeleccionarPosicion (int BotonPresionado) {
 
 		
 	if (BotonPresionado == 1) {

@@ -86,7 +86,7 @@ public class PruebasMenus : Prueba
 		Assert.Equal(100f, selector.transform.position.x);
 		Fotogramas(60);
 		Assert.Equal(45.9953f, hexagono.transform.position.x);
-		hexagono.GetComponent<ControlHexagono>().nivel1(6);
+		hexagono.GetComponent<ControlHexagono>().SeleccionarPosicion(6);
 		Fotogramas(60);
 		Assert.Equal(7.8999f, hexagono.transform.position.x);
 	}
