@@ -511,8 +511,8 @@ public class ControlPersonaje : MonoBehaviour
 			 VariableUnica = 1;
 		}
 		
-		Vector3 PosicionInteractive;
-		PosicionInteractive = transform.position;
+		Vector3 PosicionActual;
+		PosicionActual = transform.position;
 		
 		// Control del empuje de la fuente de agua
 		if(FuenteAguaActivada == 1 && TiempoAgotarAmbiente <= 2f)
@@ -521,18 +521,18 @@ public class ControlPersonaje : MonoBehaviour
 			// treated as unsaved and taken again.
 			if(GuardarPosicion == 0)
 			{
-				GuardarPosicion = PosicionInteractive.y;
+				GuardarPosicion = PosicionActual.y;
 			}
 			// The upward push lasts until the character is 3 units above where it was first
 			// pushed, or until 1 second of pushing has passed. Both reset below, which allows a
 			// new trigger.
-			if(PosicionInteractive.y < GuardarPosicion + 3f)
+			if(PosicionActual.y < GuardarPosicion + 3f)
 			{
 				rigidbody.AddForce(0,52,0);
 				TiempoAgotarAmbiente += 1f * Time.deltaTime;
 			} 
 		}
-		if(TiempoAgotarAmbiente >= 1f || PosicionInteractive.y >= GuardarPosicion + 3f)
+		if(TiempoAgotarAmbiente >= 1f || PosicionActual.y >= GuardarPosicion + 3f)
 		{
 			TiempoAgotarAmbiente = 0f;
 			FuenteAguaActivada = 0;
