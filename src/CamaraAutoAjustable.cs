@@ -13,7 +13,7 @@ public class CamaraAutoAjustable : MonoBehaviour {
 			// The result is only logged below; no camera property is set from it.
 			ResultadoTamano = ControlTamano * 1.0945486518171160493827160493827;
 		
-		UnityEngine.MonoBehaviour.print(Screen.width+ "  --  "+Screen.height+"-- "+ResultadoTamano);
+		print(Screen.width+ "  --  "+Screen.height+"-- "+ResultadoTamano);
 		
 		camera.orthographic = true;
 		

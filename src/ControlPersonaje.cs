@@ -682,7 +682,7 @@ public class ControlPersonaje : MonoBehaviour
 		GUI.Box(new Rect(GUIAncho2_1,GUIAlto2_1,GUIAncho2_2,GUIAlto2_2),GemasCogidas + "/" + TotalGemas,EstiloPropio1);
 		GUI.Box(new Rect(GUIAncho3_1,GUIAlto3_1,GUIAncho3_2,GUIAlto3_2),IconoVidas);
 		GUI.Box(new Rect(GUIAncho4_1,GUIAlto4_1,GUIAncho4_2,GUIAlto4_2)," ");
-		GUI.Box(new Rect(GUIAncho4_1,GUIAlto4_1,GUIAncho4_2,GUIAlto4_2),string.Empty + TotalVidas,EstiloPropio1);
+		GUI.Box(new Rect(GUIAncho4_1,GUIAlto4_1,GUIAncho4_2,GUIAlto4_2),"" + TotalVidas,EstiloPropio1);
 		GUI.Box(new Rect(Screen.width - GUIAncho5_1,GUIAlto5_1,GUIAncho5_2,GUIAlto5_2)," ");
 		GUI.Box(new Rect(Screen.width - GUIAncho5_1,GUIAlto5_1,GUIAncho5_2,GUIAlto5_2),"Tiempo: " + TiempoNivel,EstiloPropio2);
 		
